@@ -1,0 +1,16 @@
+using UnityEngine.Networking;
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Value type, so copies are independent; default has null username and zero score.
+/// </summary>
+public struct Highscores {
+    public string username;
+    public int score;
+
+    public Highscores(string _username, int _score) {
+        username = _username;
+        score = _score;
+    }
+}
