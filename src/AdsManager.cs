@@ -3,7 +3,7 @@ using GoogleMobileAds.Api;
 using UnityEngine;
 
 /// <summary>
-/// Persists across scene loads; Instance is declared here but never assigned in this class.
+/// Persists across scene loads.
 /// </summary>
 public class AdsManager : MonoBehaviour
 {
@@ -25,6 +25,7 @@ public class AdsManager : MonoBehaviour
 
     void Awake()
     {
+        Instance = this;
         AdnotavailablePanal = false;
         DontDestroyOnLoad(gameObject);
         string appId = "YOUR_ADMOB_APP_ID";

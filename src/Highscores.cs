@@ -5,11 +5,11 @@ using UnityEngine.UI;
 /// <summary>
 /// Value type, so copies are independent; default has null username and zero score.
 /// </summary>
-public struct Highscores {
+public struct Highscore {
     public string username;
     public int score;
 
-    public Highscores(string _username, int _score) {
+    public Highscore(string _username, int _score) {
         username = _username;
         score = _score;
     }

@@ -63,9 +63,6 @@ public class KnifeInstantiator : MonoBehaviour
         else if (other.tag == "egg2")
         {
             Enery2 = true;
-            // Starts a second TimerforE2 loop besides the one from Start, so each egg2 adds
-            // another loop that keeps running.
-            StartCoroutine(TimerforE2());
             StartCoroutine(Fliker());
             Handheld.Vibrate();
             Destroy(other.gameObject);
