@@ -1,5 +1,6 @@
 using System.Linq;
 using System.Net;
+using System.Net.Http;
 using System.Net.Sockets;
 using UnityEngine;
 using Xunit;
@@ -9,22 +10,20 @@ using Xunit;
 /// <summary>Plays the example's scenes on the engine stand-in, against a board server started here.</summary>
 static class Play
 {
-    public static readonly string Board = StartBoard();
-
-    static string StartBoard()
-    {
-        int port = FreePort();
-        Leaderboard.Start(port);
-        return "http://127.0.0.1:" + port + "/";
-    }
-
-    public static int FreePort()
+    /// <summary>The address of a new board server, or of a free port where none runs.</summary>
+    public static string Board(bool up = true)
     {
         TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
         probe.Start();
         int port = ((IPEndPoint)probe.LocalEndpoint).Port;
         probe.Stop();
-        return port;
+        if (up) Leaderboard.Start(port);
+        return "http://127.0.0.1:" + port + "/";
+    }
+
+    public static string Get(string url)
+    {
+        return new HttpClient().GetStringAsync(url).Result;
     }
 
     /// <summary>A new player's first start of the scene: nothing saved, no power-up left on.</summary>
@@ -34,7 +33,7 @@ static class Play
         PlayerPrefs.DeleteAll();
         KnifeInstantiator.Enery3 = KnifeInstantiator.Enery4 = false;
         UnityEngine.Random.InitState(3);
-        Scenes.BoardAddress = board ?? Board;
+        Scenes.BoardAddress = board ?? Board(false);
         Host.SceneLoader = Scenes.Load;
         Load(scene);
     }
