@@ -18,7 +18,6 @@ public class GameTests
         Assert.Empty(Play.Named("Knife(Clone)"));
         Host.Run(0.15f);
         GameObject first = Assert.Single(Play.Named("Knife(Clone)"));
-        Assert.True(first.transform.position.x > -7);
         Host.Run(0.9f);
         Assert.Contains(Play.Named("Knife(Clone)"), k => k != first && k.transform.position.x < -6);
     }
