@@ -8,6 +8,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Object = UnityEngine.Object;
 
+CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
 Scenes.BoardAddress = args.Length > 0 ? args[0] : Scenes.BoardAddress;
 Host.SceneLoader = Scenes.Load;
 Application.LoadLevel("Menu");
@@ -26,7 +27,7 @@ while ((line = Console.ReadLine()) != null)
     string arg = words.Length > 1 ? words[1] : "";
     switch (words[0])
     {
-        case "wait" when float.TryParse(arg, NumberStyles.Float, CultureInfo.InvariantCulture, out float seconds):
+        case "wait" when float.TryParse(arg, out float seconds):
             Host.Run(seconds);
             continue;
         case "show":
@@ -70,11 +71,16 @@ static void Press(string objectName, string message)
 
 static void Show()
 {
-    Console.WriteLine("scene " + Host.Scene + ", time " + Time.time.ToString("F2", CultureInfo.InvariantCulture) + ", score " + LevelHandler.Score
+    Console.WriteLine("scene " + Host.Scene + ", time " + Time.time.ToString("F2") + ", score " + LevelHandler.Score
         + ", Gameover " + LevelHandler.Gameover + ", Pause " + LevelHandler.Pause);
     Console.WriteLine("cash " + PlayerPrefs.GetInt("cash") + ", Live " + PlayerPrefs.GetInt("Live") + ", HighScore " + PlayerPrefs.GetInt("HighScore")
         + ", Name " + PlayerPrefs.GetString("Name") + ", AdnotavailablePanal " + AdsManager.AdnotavailablePanal);
-    Console.WriteLine("panels: " + string.Join(", ", Object.FindObjectsOfType<Transform>().Select(t => t.gameObject.name).Where(n => n.Contains("Panel"))));
+    Console.WriteLine("objects: " + string.Join("; ", Object.FindObjectsOfType<Transform>().GroupBy(t => t.gameObject.name).Select(g => g.Key
+        + (g.Count() > 5 ? " x" + g.Count() : string.Concat(g.Select(t => " (" + t.position.x.ToString("F1") + ", " + t.position.y.ToString("F1") + ")"))))));
+    foreach (Renderer renderer in Object.FindObjectsOfType<Renderer>())
+    {
+        Console.WriteLine(renderer.gameObject.name + " emission " + renderer.material.GetColor("_EmissionColor").r.ToString("F2"));
+    }
     foreach (IGrouping<GameObject, Text> texts in Object.FindObjectsOfType<Text>().GroupBy(t => t.gameObject))
     {
         Console.WriteLine(texts.Key.name + ": " + string.Join(" | ", texts.Select(t => t.text.Trim()).Where(t => t != "")));
