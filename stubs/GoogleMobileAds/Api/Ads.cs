@@ -26,13 +26,12 @@ namespace GoogleMobileAds.Api
 
     public class Ad
     {
-        string adUnitId;
+        protected string adUnitId;
         float filledAt = float.MaxValue;
         public event EventHandler<EventArgs> OnAdClosed;
 
-        protected void Request(string adUnitId)
+        protected void Request()
         {
-            this.adUnitId = adUnitId;
             filledAt = Time.time + 1;
         }
 
@@ -52,8 +51,6 @@ namespace GoogleMobileAds.Api
 
     public class InterstitialAd : Ad
     {
-        readonly string adUnitId;
-
         public InterstitialAd(string adUnitId)
         {
             this.adUnitId = adUnitId;
@@ -61,7 +58,7 @@ namespace GoogleMobileAds.Api
 
         public void LoadAd(AdRequest request)
         {
-            Request(adUnitId);
+            Request();
         }
     }
 
@@ -73,7 +70,8 @@ namespace GoogleMobileAds.Api
 
         public void LoadAd(AdRequest request, string adUnitId)
         {
-            Request(adUnitId);
+            this.adUnitId = adUnitId;
+            Request();
         }
     }
 }
