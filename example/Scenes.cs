@@ -44,9 +44,10 @@ public static class Scenes
         ui.NamePanel = namePanel;
         ui.NameInput = field;
         GameObject names = Make("Names");
-        names.AddComponent<LeadBoradForName>().webURL = BoardAddress + "names/";
+        LeadBoradForName board = names.AddComponent<LeadBoradForName>();
+        board.webURL = BoardAddress + "names/";
         DisplayNames display = names.AddComponent<DisplayNames>();
-        display.highscoresManager = names.GetComponent<LeadBoradForName>();
+        display.highscoresManager = board;
         display.inputFied = field;
         display.uiManger = ui;
 
