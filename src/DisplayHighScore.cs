@@ -34,8 +34,8 @@ public class DisplayHighScore : MonoBehaviour {
                 if (HighScoreAchive == true)
                 {
                     
-                    // youScore is set once the player's high score beats any listed score, and
-                    // that score is posted again.
+                    // youScore is set at the first listed score that the player's high score beats,
+                    // and that score is posted once.
                     if (UiManger.highScore > highscoreList[i].score)
                     {
                         youScore = true;
@@ -45,13 +45,12 @@ public class DisplayHighScore : MonoBehaviour {
                         Debug.Log("Score Added");
                         LeaderBoads.AddNewHighscore(PlayerPrefs.GetString("Name"), PlayerPrefs.GetInt("HighScore"));
                         youScore = false;
+                        HighScoreAchive = false;
                     }
-                    // Cleared on the first listed row, so the comparison runs only against the top
-                    // entry.
-                    HighScoreAchive = false;
                 }
 			}
 		}
+		HighScoreAchive = false;
 	}
 	/// <summary>
 	/// Polls the leaderboard every 5 seconds for as long as this object lives.

@@ -26,6 +26,12 @@ public class BoardTests
         Host.Run(5);
         Assert.Equal(new[] { "bob", "cat", "ann" }, display.NameText.Take(3).Select(t => t.text));
 
+        for (int i = 0; i <= 10; i++) Play.Get(board + "scores/add/p" + i + "/" + i * 2);
+        Play.Fresh("Game", board);
+        PlayerPrefs.SetString("Name", "dan");
+        EndRunWithScore(9);
+        Assert.Contains("dan|9", Play.Get(board + "scores/get"));
+
         Play.Fresh("Game", Play.Board(false));
         EndRunWithScore(9);
         Host.Run(6);
