@@ -23,6 +23,7 @@ public class KnifeInstantiator : MonoBehaviour
     public GameObject Bulets2;
     public GameObject birdInstator;
     public GameObject FlikerLight;
+    float Enery1End, Enery2End, Enery3End, Enery4End;
     // Use this for initialization
     void Start()
     {
@@ -55,6 +56,7 @@ public class KnifeInstantiator : MonoBehaviour
         if (other.tag == "egg1")
         {
             Enery1 = true;
+            Enery1End = Time.time + 7f;
             StartCoroutine(Fliker());
             Handheld.Vibrate();
             Destroy(other.gameObject);
@@ -63,6 +65,7 @@ public class KnifeInstantiator : MonoBehaviour
         else if (other.tag == "egg2")
         {
             Enery2 = true;
+            Enery2End = Time.time + 7f;
             StartCoroutine(Fliker());
             Handheld.Vibrate();
             Destroy(other.gameObject);
@@ -71,6 +74,7 @@ public class KnifeInstantiator : MonoBehaviour
         else if (other.tag == "egg3")
         {
             Enery3 = true;
+            Enery3End = Time.time + 7f;
             Debug.Log("Enery 3: " + Enery3);
             StartCoroutine(Fliker());
             Handheld.Vibrate();
@@ -80,6 +84,7 @@ public class KnifeInstantiator : MonoBehaviour
         else if (other.tag == "egg4")
         {
             Enery4 = true;
+            Enery4End = Time.time + 7f;
             timer = 0.2f;
             StartCoroutine(Fliker());
             Handheld.Vibrate();
@@ -93,8 +98,8 @@ public class KnifeInstantiator : MonoBehaviour
 
     }
     /// <summary>
-    /// Every 0.1 s while Enery2 is on, this fires two bullets and starts a new 7-second timer; any
-    /// of those timers can clear the flag.
+    /// Every 0.1 s while Enery2 is on, this fires two bullets and starts a new 7-second timer; a
+    /// timer clears the flag only once 7 s have passed since the last egg2.
     /// </summary>
     IEnumerator TimerforE2()
     {
@@ -152,7 +157,7 @@ public class KnifeInstantiator : MonoBehaviour
             yield return 0;
         }
         // Fires extra knives every 0.1 s while Enery1 is on; each pass queues another 7-second
-        // reset.
+        // reset, which takes effect only 7 s after the last egg1.
         if (Enery1)
         {
             Knife2.SetActive(true);
@@ -199,8 +204,7 @@ public class KnifeInstantiator : MonoBehaviour
             Debug.Log("Start Time:  " + birdInstator.GetComponent<BirdInstaliator>().startTime);
             Debug.Log("Start Speed" + MovingBirds.startSpeed);
 
-            // Queued again every pass, so Enery3 ends about 7 s after the first pass that saw it
-            // on.
+            // Queued again every pass, so Enery3 ends about 7 s after the last egg3.
             StartCoroutine(EnergyThreeTimer());
         }
         else if (!Enery3)
@@ -254,28 +258,28 @@ public class KnifeInstantiator : MonoBehaviour
     IEnumerator EnergyOneTimer()
     {
         yield return new WaitForSeconds(7f);
-        Enery1 = false;
+        if (Time.time >= Enery1End) Enery1 = false;
     }
 
     IEnumerator EnergyTwoTimer()
     {
 
         yield return new WaitForSeconds(7f);
-        Enery2 = false;
+        if (Time.time >= Enery2End) Enery2 = false;
     }
 
     IEnumerator EnergyThreeTimer()
     {
 
         yield return new WaitForSeconds(7f);
-        Enery3 = false;
+        if (Time.time >= Enery3End) Enery3 = false;
     }
 
 
     IEnumerator EnergyFourTimer()
     {
         yield return new WaitForSeconds(7f);
-        Enery4 = false;
+        if (Time.time >= Enery4End) Enery4 = false;
     }
     IEnumerator Fliker()
     {

@@ -69,7 +69,7 @@ public class GameTests
     }
 
     [Fact]
-    public void EggsTurnOnTheirPowerUpsForSevenSecondsAndASecondEgg2StacksNothing()
+    public void EggsTurnOnTheirPowerUpsForSevenSecondsAndASecondEggOnlyRestartsThem()
     {
         Play.Fresh("Game");
         BirdHitCheck drops = Play.Find<BirdInstaliator>("Birds").Birds[3].GetComponent<BirdHitCheck>();
@@ -83,7 +83,12 @@ public class GameTests
         Assert.InRange(Play.Named("Bulet1(Clone)").Length, 5, 11);
         Assert.True(KnifeInstantiator.Enery3);
         Assert.Equal(0.3f, thrower.timer);
-        Host.Run(9);
+        Host.Run(4);
+        Play.AtPlayer(drops.Enery1);
+        Host.Run(3);
+        Assert.True(thrower.Enery1);
+        Assert.False(thrower.Enery2);
+        Host.Run(5);
         Assert.False(thrower.Enery1 || thrower.Enery2 || KnifeInstantiator.Enery3 || KnifeInstantiator.Enery4);
         Assert.Equal(0.9f, thrower.timer);
         Assert.Empty(Play.Named("Bulet1(Clone)"));
