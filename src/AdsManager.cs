@@ -21,6 +21,10 @@ public class AdsManager : MonoBehaviour
     /// Set when a rewarded video is requested but not loaded; only ever cleared in Awake.
     /// </summary>
     public static bool AdnotavailablePanal;
+    /// <summary>
+    /// The reward of the rewarded video this manager shows, given once, when it is watched to its end.
+    /// </summary>
+    Action reward;
 
 
     void Awake()
@@ -39,6 +43,7 @@ public class AdsManager : MonoBehaviour
 
         rewardBasedVideo.OnAdFailedToLoad += HandleRewardBasedVideoFailedToLoad;
         rewardBasedVideo.OnAdClosed += HandleRewardBasedVideoClosed;
+        rewardBasedVideo.OnAdRewarded += HandleRewardBasedVideoRewarded;
     }
 
     /// <summary>
@@ -54,9 +59,12 @@ public class AdsManager : MonoBehaviour
         RequestRewardBasedVideo();
     }
 
-    /// <summary>
-    /// The reward is granted right after Show is called, not on a completed view.
-    /// </summary>
+    private void HandleRewardBasedVideoRewarded(object sender, Reward e)
+    {
+        if (reward != null) reward();
+        reward = null;
+    }
+
     public void GiveRewardForMain()
     {
         if (Is_Live_Button)
@@ -125,12 +133,10 @@ public class AdsManager : MonoBehaviour
 
     public void ShowRewardedWatchAd()
     {
-        // Show and reward run back to back, so the reward is given even if the player skips the
-        // video.
         if (rewardBasedVideo.IsLoaded())
         {
+            reward = GiveRewardForGamePaly;
             rewardBasedVideo.Show();
-            GiveRewardForGamePaly();
         }
         else
         {
@@ -142,10 +148,10 @@ public class AdsManager : MonoBehaviour
     {
         if (rewardBasedVideo.IsLoaded())
         {
-            // Must be set before GiveRewardForMain so it gives a life rather than cash.
+            // Read by GiveRewardForMain when the video is watched, so it gives a life rather than cash.
             Is_Live_Button = true;
+            reward = GiveRewardForMain;
             rewardBasedVideo.Show();
-            GiveRewardForMain();
         }
         else {
             AdnotavailablePanal = true;
@@ -156,8 +162,9 @@ public class AdsManager : MonoBehaviour
     {
         if (rewardBasedVideo.IsLoaded())
         {
+            Is_Live_Button = false;
+            reward = GiveRewardForMain;
             rewardBasedVideo.Show();
-            GiveRewardForMain();
         }
         else {
             AdnotavailablePanal = true;

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using GoogleMobileAds.Api;
 using LanleRex;
 using UnityEngine;
 using Xunit;
@@ -7,7 +8,7 @@ using Xunit;
 public class MenuTests
 {
     [Fact]
-    public void AdsRewardOnlyWhenLoadedAndAContinueStartsANewGame()
+    public void AdsRewardOnlyAWatchedLoadedVideoAndAContinueStartsANewGame()
     {
         Play.Fresh("Menu");
         AdsManager ads = AdsManager.Instance;
@@ -25,6 +26,11 @@ public class MenuTests
         Assert.Equal(0, PlayerPrefs.GetInt("cash"));
         Assert.True(AdsManager.AdnotavailablePanal);
 
+        Host.Run(1.1f);
+        RewardBasedVideoAd.Instance.WatchedToEnd = false;
+        ads.ShowRewardedWatchAdForLive();
+        RewardBasedVideoAd.Instance.WatchedToEnd = true;
+        Assert.Equal(1, PlayerPrefs.GetInt("Live"));
         Host.Run(1.1f);
         ads.ShowRewardedWatchAdForCash();
         Assert.Equal(500, PlayerPrefs.GetInt("cash"));

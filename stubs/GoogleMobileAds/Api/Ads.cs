@@ -1,5 +1,6 @@
 // Stand-in for the Google Mobile Ads SDK (not its code): there is no ad network, so an ad is filled one second
-// of game time after it is asked for, and as nobody watches it, it closes as soon as it is shown.
+// of game time after it is asked for, and it closes as soon as it is shown. A rewarded video counts as watched
+// to its end unless a test says the viewer closes it early.
 using System;
 using UnityEngine;
 
@@ -45,7 +46,12 @@ namespace GoogleMobileAds.Api
             if (!IsLoaded()) return;
             Debug.Log("Ad shown: " + GetType().Name + " " + adUnitId);
             filledAt = float.MaxValue;
+            Watched();
             if (OnAdClosed != null) OnAdClosed(this, EventArgs.Empty);
+        }
+
+        protected virtual void Watched()
+        {
         }
     }
 
@@ -67,11 +73,22 @@ namespace GoogleMobileAds.Api
         public static readonly RewardBasedVideoAd Instance = new RewardBasedVideoAd();
         // No network, so no load fails.
         public event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
+        public event EventHandler<Reward> OnAdRewarded;
+        public bool WatchedToEnd = true;
 
         public void LoadAd(AdRequest request, string adUnitId)
         {
             this.adUnitId = adUnitId;
             Request();
         }
+
+        protected override void Watched()
+        {
+            if (WatchedToEnd && OnAdRewarded != null) OnAdRewarded(this, new Reward());
+        }
+    }
+
+    public class Reward : EventArgs
+    {
     }
 }
