@@ -23,31 +23,31 @@ public class BirdHitCheck : MonoBehaviour
         {
             LevelHandler.Score++;
 
-            // LevelHandler.x picks the egg in turn: 0,1,2,3 give Enery1 to Enery4, then it wraps
+            // LevelHandler.NextEgg picks the egg in turn: 0,1,2,3 give Enery1 to Enery4, then it wraps
             // back to 0.
-            if (LevelHandler.x > 3)
+            if (LevelHandler.NextEgg > 3)
             {
-                LevelHandler.x = 0;
+                LevelHandler.NextEgg = 0;
             }
-            if (LevelHandler.x == 0)
+            if (LevelHandler.NextEgg == 0)
             {
                 Instantiate(Enery1, gameObject.transform.position, transform.rotation);
-                LevelHandler.x += 1;
+                LevelHandler.NextEgg += 1;
             }
-            else if (LevelHandler.x == 1)
+            else if (LevelHandler.NextEgg == 1)
             {
                 Instantiate(Enery2, gameObject.transform.position, transform.rotation);
-                LevelHandler.x += 1;
+                LevelHandler.NextEgg += 1;
             }
-            else if (LevelHandler.x == 2)
+            else if (LevelHandler.NextEgg == 2)
             {
                 Instantiate(Enery3, gameObject.transform.position, transform.rotation);
-                LevelHandler.x += 1;
+                LevelHandler.NextEgg += 1;
             }
-            else if (LevelHandler.x == 3)
+            else if (LevelHandler.NextEgg == 3)
             {
                 Instantiate(Enery4, gameObject.transform.position, transform.rotation);
-                LevelHandler.x += 1;
+                LevelHandler.NextEgg += 1;
             }
 
             // Destroyed in the same frame, so hits above 3 never score twice.
@@ -55,9 +55,9 @@ public class BirdHitCheck : MonoBehaviour
         }
     }
 
-    void OnTriggerEnter(Collider bird)
+    void OnTriggerEnter(Collider other)
     {
-        if (bird.gameObject.tag == "Knife")
+        if (other.gameObject.tag == "Knife")
         {
             hit += 1;
 

@@ -5,7 +5,7 @@ public class LevelHandler : MonoBehaviour
 {
 
     public static int Score;
-    public static int x;
+    public static int NextEgg;
     public static bool Pause;
     public static bool Gameover;
     public Text ScoreText;
@@ -14,7 +14,7 @@ public class LevelHandler : MonoBehaviour
     void Awake()
     {
         Score = 0;
-        x = 0;
+        NextEgg = 0;
         Pause = false;
         Gameover = false;
         MovingBirds.Speed = MovingBirds.startSpeed;
