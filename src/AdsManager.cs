@@ -100,9 +100,9 @@ public class AdsManager : MonoBehaviour
 
     private void RequestRewardBasedVideo()
     {
-        string Ads = "YOUR_REWARDED_AD_UNIT_ID";
+        string adUnitId = "YOUR_REWARDED_AD_UNIT_ID";
             AdRequest request = new AdRequest.Builder().Build();
-            rewardBasedVideo.LoadAd(request, Ads);
+            rewardBasedVideo.LoadAd(request, adUnitId);
     }
     public void RequestInterstitial()
     {
