@@ -21,7 +21,7 @@ public class EnvChange : MonoBehaviour
         mymat.SetColor("_EmissionColor", new Vector4(r,g,b));
         mymat.EnableKeyword("_EmissionColor");
 
-        StartCoroutine("io");
+        StartCoroutine("DayOrNight");
     }
     // Use this for initialization
     void Start()
@@ -38,7 +38,7 @@ public class EnvChange : MonoBehaviour
     /// Picks a direction. At r of 1 or more it dims toward night, and at 0 or below it brightens
     /// toward day.
     /// </summary>
-    IEnumerator io()
+    IEnumerator DayOrNight()
     {
 
         yield return new WaitForSeconds(0.1f);
@@ -60,8 +60,6 @@ public class EnvChange : MonoBehaviour
             r += 0.01f;
             g += 0.01f;
             b += 0.01f;
-            Renderer rend = GetComponent<Renderer>();
-            Material mat = rend.material;
             
             mymat.SetColor("_EmissionColor", new Vector4(r,g,b));
             StartCoroutine("Day");
@@ -69,27 +67,25 @@ public class EnvChange : MonoBehaviour
 
         else
         {
-            StartCoroutine("io");
+            StartCoroutine("DayOrNight");
         }
     }
     IEnumerator Night()
     {
         yield return new WaitForSeconds(0.1f);
-        // Stops once r drops below 0, so it ends a little under zero before io turns it around.
+        // Stops once r drops below 0, so it ends a little under zero before DayOrNight turns it around.
         if (r >= 0)
         {
             r -= 0.01f;
             g -= 0.01f;
             b -= 0.01f;
-            Renderer rend = GetComponent<Renderer>();
-            Material mat = rend.material;
             
             mymat.SetColor("_EmissionColor", new Vector4(r,g,b));
             StartCoroutine("Night");
         }
         else
         {
-            StartCoroutine("io");
+            StartCoroutine("DayOrNight");
         }
     }
 }
