@@ -24,7 +24,7 @@ public class DisplayNames : MonoBehaviour
 
     public void OnHighscoresDownloaded(Highscore[] highscoreList)
     {
-        Debug.Log("Name: " + inputFied.text.ToString());
+        Debug.Log("Name: " + inputFied.text);
         Debug.Log("highscoreList Length: " + highscoreList.Length);
 
         // An empty name takes the same path as a taken one: flag false, then getNameAndId.
@@ -39,7 +39,7 @@ public class DisplayNames : MonoBehaviour
         {
             Debug.Log("i am in <= 0 function");
             // Empty list means no one holds the name, so it is registered with score 0.
-            LeadBoradForName.AddNewHighscores(inputFied.text.ToString(), 0);
+            LeadBoradForName.AddNewHighscores(inputFied.text, 0);
             UiManger.Name = true;
         }
         else if (highscoreList.Length >= 1)
@@ -73,7 +73,7 @@ public class DisplayNames : MonoBehaviour
             // Registering waits until every entry has been compared.
             if (UiManger.Name == true)
             {
-                LeadBoradForName.AddNewHighscores(inputFied.text.ToString(), 0);
+                LeadBoradForName.AddNewHighscores(inputFied.text, 0);
             }
 
         }
